@@ -64,7 +64,7 @@ public class ImageGenerator
     {
         // Whichever value lands first after Shuffle selects the generator that draws and saves the
         // file.
-        List<int> shuffledNumbers = new() { 0, 1, 2, 3, 4, 5 };
+        List<int> shuffledNumbers = new() { 0, 1, 2, 3, 4 };
         shuffledNumbers.Shuffle();
 
         switch (shuffledNumbers[0])

@@ -10,7 +10,7 @@ using System.Threading;
 using System.Windows;
 using CashMaker.Helper;
 using CashMaker.Models;
-using CashMaker.Models.CoupangInfos;
+using static CashMaker.Models.CoupangInfos;
 using MessageBox = System.Windows.Forms.MessageBox;
 
 
