@@ -1,0 +1,17 @@
+/*
+ * Entry types of Content's lists.
+ */
+namespace CashMaker.Models
+{
+    public class Review
+    {
+    }
+
+    public class Spec
+    {
+    }
+
+    public class DetailCtn
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CashMaker.Models
+{
+    /// <summary>
+    /// Options of a template.
+    /// </summary>
+    public class TemplateOptions
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace CashMaker.ViewModels
+{
+    /// <summary>
+    /// A page that a page host shows.
+    /// </summary>
+    public interface IPageViewModel
+    {
+        string Name { get; }
+    }
+}
