@@ -1,0 +1,38 @@
+/*
+ * Lets a PasswordBox bind its password: the attached Password property and the box's own
+ * password follow each other.
+ */
+using System.Windows;
+using System.Windows.Controls;
+
+namespace CashMaker.Utils
+{
+    public static class PasswordBoxHelper
+    {
+        public static readonly DependencyProperty PasswordProperty = DependencyProperty.RegisterAttached("Password", typeof(string), typeof(PasswordBoxHelper),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnPasswordChanged));
+
+        public static string GetPassword(DependencyObject obj)
+        {
+            return (string)obj.GetValue(PasswordProperty);
+        }
+
+        public static void SetPassword(DependencyObject obj, string value)
+        {
+            obj.SetValue(PasswordProperty, value);
+        }
+
+        private static void OnPasswordChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)
+        {
+            PasswordBox box = (PasswordBox)obj;
+            box.PasswordChanged -= Box_PasswordChanged;
+            if (box.Password != (string)e.NewValue) box.Password = (string)e.NewValue ?? string.Empty;
+            box.PasswordChanged += Box_PasswordChanged;
+        }
+
+        private static void Box_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            SetPassword((PasswordBox)sender, ((PasswordBox)sender).Password);
+        }
+    }
+}
