@@ -11,6 +11,7 @@ using HtmlAgilityPack;
 using System;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Input;
@@ -169,8 +170,18 @@ namespace CashMaker.ViewModels
             }
         }
 
+        /// <summary>
+        /// Shows the notices whose titles contain searchNoticeText, or all of them when it is empty.
+        /// </summary>
         public void SearchNotice()
         {
+            ObservableCollection<BoardItemData> notices = APIHelper.GetBoardItemDataList().resultData as ObservableCollection<BoardItemData>;
+            if (notices == null || string.IsNullOrEmpty(searchNoticeText))
+            {
+                NoticeList = notices;
+                return;
+            }
+            NoticeList = new ObservableCollection<BoardItemData>(notices.Where(x => x.b_title.Contains(searchNoticeText)));
         }
 
         public void Init()

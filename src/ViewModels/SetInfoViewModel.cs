@@ -14,7 +14,7 @@ using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using CashMaker.CoupangWorker;
-using CashMaker.Models.CoupangInfos;
+using static CashMaker.Models.CoupangInfos;
 using CashMaker.Views.Pages.WorkSetting.SetInfo;
 using System.Windows;
 using System.Windows.Input;
@@ -111,6 +111,7 @@ namespace CashMaker.ViewModels
         private ICommand _BuyDomainPCommand;
         private ICommand _AddWorkCommand;
         private ICommand _ExtendSelectionURLCommand;
+        private ICommand _ExtendSelectionURL1Command;
         private ICommand _IsIPCheckAllCommand;
         private ICommand _IsURLCheckAllCommand;
         private ICommand _RefreshCommand;
@@ -1100,6 +1101,19 @@ namespace CashMaker.ViewModels
                     _ExtendSelectionURLCommand = new RelayCommand(param => this.ExtendSelectionURL());
                 }
                 return _ExtendSelectionURLCommand;
+            }
+        }
+
+        public ICommand ExtendSelectionURL1Command
+        {
+            get
+            {
+                if (_ExtendSelectionURL1Command == null)
+                {
+                    // Runs the account extension route in ExtendSelectionURL1.
+                    _ExtendSelectionURL1Command = new RelayCommand(param => this.ExtendSelectionURL1());
+                }
+                return _ExtendSelectionURL1Command;
             }
         }
 

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace CashMaker.Views
+{
+    public partial class MyPageView : UserControl
+    {
+        public MyPageView()
+        {
+            InitializeComponent();
+        }
+    }
+}
