@@ -10,7 +10,7 @@ namespace CashMaker.Utils
     public static class PasswordBoxHelper
     {
         public static readonly DependencyProperty PasswordProperty = DependencyProperty.RegisterAttached("Password", typeof(string), typeof(PasswordBoxHelper),
-            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnPasswordChanged));
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnPasswordChanged, Attach));
 
         public static string GetPassword(DependencyObject obj)
         {
@@ -22,12 +22,22 @@ namespace CashMaker.Utils
             obj.SetValue(PasswordProperty, value);
         }
 
-        private static void OnPasswordChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)
+        /// <summary>
+        /// Runs on every set, also when the bound value equals the default, so the box reports
+        /// its typing from the first binding on.
+        /// </summary>
+        private static object Attach(DependencyObject obj, object value)
         {
             PasswordBox box = (PasswordBox)obj;
             box.PasswordChanged -= Box_PasswordChanged;
-            if (box.Password != (string)e.NewValue) box.Password = (string)e.NewValue ?? string.Empty;
             box.PasswordChanged += Box_PasswordChanged;
+            return value;
+        }
+
+        private static void OnPasswordChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)
+        {
+            PasswordBox box = (PasswordBox)obj;
+            if (box.Password != (string)e.NewValue) box.Password = (string)e.NewValue ?? string.Empty;
         }
 
         private static void Box_PasswordChanged(object sender, RoutedEventArgs e)
