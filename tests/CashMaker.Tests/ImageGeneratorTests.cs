@@ -10,7 +10,7 @@ namespace CashMaker.Tests
         public void EveryMakeBgWritesASquareImage()
         {
             string file = Path.Combine(Path.GetTempPath(), "cashmaker-bg.png");
-            for (int i = 0; i < 30; i++)
+            for (int i = 0; i < 80; i++)
             {
                 File.Delete(file);
                 if (i % 2 == 0) new ImageGenerator().MakeBg("캐시메이커", file);

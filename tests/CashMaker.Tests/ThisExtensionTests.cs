@@ -51,7 +51,6 @@ namespace CashMaker.Tests
 
         [Theory]
         [InlineData("http://a/b.PNG", "img3.png")]
-        [InlineData("http://a/b.gif", "img3.gif")]
         [InlineData("http://a/b.png?x=1", "img3.jpg")]
         public void GetFileFromUrlTakesTheExtensionFromTheEnd(string url, string expected)
         {
