@@ -8,16 +8,6 @@ namespace CashMaker.Tests
 {
     public class ArticleTests
     {
-        private static TemplateData Template(string isRd, string fixedBlocks)
-        {
-            TemplateData template = new TemplateData(null) { IsRd = isRd };
-            foreach (char name in "ABCDE")
-            {
-                template.contentListView.Add(new TemplateContent { contentText = name.ToString(), isFix = fixedBlocks.Contains(name) });
-            }
-            return template;
-        }
-
         [Fact]
         public void TheTitleFallsBackToARandomListEntry()
         {
@@ -31,7 +21,7 @@ namespace CashMaker.Tests
         [Fact]
         public void FixedOrderKeepsTheBlocks()
         {
-            Assert.Equal("ABCDE", string.Concat(WorkListData.OrderBlocks(Template("순서고정", "")).Select(x => x.contentText)));
+            Assert.Equal("ABCDE", string.Concat(WorkListData.OrderBlocks(TemplateDataTests.Template("", "순서고정")).Select(x => x.contentText)));
         }
 
         [Fact]
@@ -40,7 +30,7 @@ namespace CashMaker.Tests
             HashSet<string> orders = new HashSet<string>();
             for (int i = 0; i < 100; i++)
             {
-                string order = string.Concat(WorkListData.OrderBlocks(Template("순서랜덤", "BD")).Select(x => x.contentText));
+                string order = string.Concat(WorkListData.OrderBlocks(TemplateDataTests.Template("BD")).Select(x => x.contentText));
                 Assert.Equal('B', order[1]);
                 Assert.Equal('D', order[3]);
                 Assert.Equal("ACE", string.Concat(order.Where(x => x != 'B' && x != 'D').OrderBy(x => x)));
@@ -53,7 +43,7 @@ namespace CashMaker.Tests
         public void TheBodyIsTheIntroThenTheBlocksThenTheProducts()
         {
             JObject product = new JObject { ["productName"] = "이어폰", ["productPrice"] = 19900, ["productImage"] = "https://img/1.jpg" };
-            string body = WorkListData.MakeBody("안녕하세요", Template("순서고정", "").contentListView.Take(2),
+            string body = WorkListData.MakeBody("안녕하세요", TemplateDataTests.Template("", "순서고정").contentListView.Take(2),
                 new[] { WorkListData.ProductHtml(product, "https://link/1") });
 
             Assert.Equal("<p>안녕하세요</p><p>A</p><p>B</p><p><img src=\"https://img/1.jpg\"></p><p><a href=\"https://link/1\">이어폰</a></p><p>19900원</p>", body);

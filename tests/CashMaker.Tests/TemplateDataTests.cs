@@ -6,9 +6,12 @@ namespace CashMaker.Tests
 {
     public class TemplateDataTests
     {
-        private static TemplateData Template(string fixedBlocks)
+        /// <summary>
+        /// Blocks A to E, the named ones fixed.
+        /// </summary>
+        internal static TemplateData Template(string fixedBlocks, string isRd = "순서랜덤")
         {
-            TemplateData template = new TemplateData(null);
+            TemplateData template = new TemplateData(null) { IsRd = isRd };
             foreach (char name in "ABCDE")
             {
                 template.contentListView.Add(new TemplateContent { contentText = name.ToString(), isFix = fixedBlocks.Contains(name) });
