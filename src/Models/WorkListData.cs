@@ -191,7 +191,8 @@ namespace CashMaker.Models
             string body = MakeBody(intro, OrderBlocks(Template), products.Select(x => ProductHtml(x, api.ShortUrl(x["productUrl"].ToString()))));
 
             string nick = templatePage.NickList.Count == 0 ? string.Empty : templatePage.NickList[random.Next(templatePage.NickList.Count)].nick;
-            string file = Path.Combine(System.Windows.Forms.Application.StartupPath, "thumbnail" + Idx + ".png");
+            // A new file each post: the upload keeps the previous picture open.
+            string file = Path.Combine(Path.GetTempPath(), "thumbnail" + DateTime.Now.Ticks + ".png");
             if (random.Next(2) == 0) new ImageGenerator().MakeBg(nick, file);
             else new ImageGenerator1().MakeBg(nick, file);
 
