@@ -187,10 +187,10 @@ namespace CashMaker.Models
             JArray products = api.GetProducts(Template.SelCategory, 5);
 
             string title = MakeTitle(articleTitle, templatePage.TitleList);
-            string intro = templatePage.IntroList.Count == 0 ? string.Empty : templatePage.IntroList[random.Next(templatePage.IntroList.Count)].intro;
+            string intro = RandomEntry(templatePage.IntroList)?.intro ?? string.Empty;
             string body = MakeBody(intro, OrderBlocks(Template), products.Select(x => ProductHtml(x, api.ShortUrl(x["productUrl"].ToString()))));
 
-            string nick = templatePage.NickList.Count == 0 ? string.Empty : templatePage.NickList[random.Next(templatePage.NickList.Count)].nick;
+            string nick = RandomEntry(templatePage.NickList)?.nick ?? string.Empty;
             // A new file each post: the upload keeps the previous picture open.
             string file = Path.Combine(Path.GetTempPath(), "thumbnail" + DateTime.Now.Ticks + ".png");
             if (random.Next(2) == 0) new ImageGenerator().MakeBg(nick, file);
@@ -227,8 +227,16 @@ namespace CashMaker.Models
         /// </summary>
         public static string MakeTitle(string articleTitle, IList<Title> titles)
         {
-            if (!string.IsNullOrWhiteSpace(articleTitle) || titles.Count == 0) return articleTitle;
-            return titles[random.Next(titles.Count)].title;
+            if (!string.IsNullOrWhiteSpace(articleTitle)) return articleTitle;
+            return RandomEntry(titles)?.title ?? articleTitle;
+        }
+
+        /// <summary>
+        /// A random entry of the list, or null when it is empty.
+        /// </summary>
+        private static T RandomEntry<T>(IList<T> list) where T : class
+        {
+            return list.Count == 0 ? null : list[random.Next(list.Count)];
         }
 
         /// <summary>
