@@ -196,20 +196,24 @@ namespace CashMaker.Models
             if (random.Next(2) == 0) new ImageGenerator().MakeBg(nick, file);
             else new ImageGenerator1().MakeBg(nick, file);
 
+            // A site listed on the info page signs in with its own ID and password.
+            SiteInfoList site = _workSettingViewModel.setinfoViewModel.siteInfoList?.FirstOrDefault(x => x.siteUrl.Replace("https:", "http:") == siteURL);
+            string id = site?.id ?? workID, pw = site?.pw ?? workPW;
+
             RepData result;
             if (siteIndex == "0")
             {
                 if (Cookies == null)
                 {
-                    Cookies = CoupangLoginWithChrome.SignIn("https://www.tistory.com/auth/login", By.CssSelector("a.link_kakao_id"), By.Name("loginId"), workID,
-                        By.Name("password"), workPW, url => url.StartsWith("https://www.tistory.com") && !url.Contains("/auth/login"));
+                    Cookies = CoupangLoginWithChrome.SignIn("https://www.tistory.com/auth/login", By.CssSelector("a.link_kakao_id"), By.Name("loginId"), id,
+                        By.Name("password"), pw, url => url.StartsWith("https://www.tistory.com") && !url.Contains("/auth/login"));
                 }
                 PostWorker postWorker = new PostWorker();
                 result = postWorker.Posting(this, postWorker.GetImgWebUrlVer2(file, file, this) + body, title);
             }
             else
             {
-                WordpressClient client = new WordpressClient(siteURL, workID, workPW);
+                WordpressClient client = new WordpressClient(siteURL, id, pw);
                 string image = "<p><img src=\"" + client.UploadFile(file) + "\"></p>";
                 result = new RepData { resultData = "Y", StringData = client.NewPost(title, image + body) };
             }
