@@ -16,6 +16,7 @@ namespace CashMaker
 
         protected override void OnStartup(StartupEventArgs e)
         {
+            System.IO.Directory.CreateDirectory(Module_Main.startupPath + @"\Exception");
             base.OnStartup(e);
 
             MainWindowViewModel main = new MainWindowViewModel();
