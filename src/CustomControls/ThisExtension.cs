@@ -346,8 +346,9 @@ namespace CashMaker.CustomControls
                 // Turns a template such as title="{val}"#"# into a regex. The first #...# segment
                 // lists the characters the value may not contain, so that segment is cut out.
                 // {val} then becomes ([^"]*?) once the remaining # marks are stripped, which gives
-                // title="([^"]*?)".
-                string strRet = matchRule.Replace(GetMatch(matchRule, @"#[^#]*?#").ToTString(), "").Replace(@"{val}", @"([^" + GetMatch(matchRule, @"#[^#]*?#") + @"]*?)").Replace(@"\t", @"\s\r\n").Replace(@"#", @"");
+                // title="([^"]*?)". Without such a segment {val} may hold any character.
+                string except = GetMatch(matchRule, @"#[^#]*?#").ToTString();
+                string strRet = (except == "" ? matchRule : matchRule.Replace(except, "")).Replace(@"{val}", except == "" ? @"([\s\S]*?)" : @"([^" + except + @"]*?)").Replace(@"\t", @"\s\r\n").Replace(@"#", @"");
                 strRet = strRet.Replace("(?ix)", "");
                 // Each parenthesis becomes the marker #2#1, so the wrapping below closes the
                 // previous group and opens a new one; # signs were already stripped, so the
@@ -363,7 +364,9 @@ namespace CashMaker.CustomControls
                 strRet = strRet.Replace("#2", ")");
                 if(strRet != "")
                 {
-                    return Regex.Replace(sourceStr, strRet, "$1" + replaceVal + "$3");
+                    // The value is joined in as text, so $ signs or digits in it are not read as
+                    // group references.
+                    return Regex.Replace(sourceStr, strRet, m => m.Groups[1].Value + replaceVal + m.Groups[3].Value);
                 }
 
                 return sourceStr;
@@ -619,7 +622,7 @@ namespace CashMaker.CustomControls
         {
             if (!Regex.IsMatch(strSet, @"^https://"))
             {
-                return "https://" + strSet;
+                return "https://" + Regex.Replace(strSet, @"^http://", "");
             }
             else
             {
@@ -632,8 +635,8 @@ namespace CashMaker.CustomControls
         /// </summary>
         public static string SetHttp(this string strSet)
         {
-            // Prepends the prefix every time, even when a scheme is already there.
-            return "http://" + strSet;
+            // An https:// or http:// prefix already there is replaced, not doubled.
+            return "http://" + Regex.Replace(strSet, @"^https?://", "");
         }
 
         /// <summary>

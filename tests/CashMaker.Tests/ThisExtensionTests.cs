@@ -10,6 +10,8 @@ namespace CashMaker.Tests
         public void SetMatchReplacesTheValueOfTheTemplate()
         {
             Assert.Equal("<a title=\"new\" href=\"x\">", "<a title=\"old\" href=\"x\">".SetMatch("title=\"{val}\"#\"#", "new"));
+            Assert.Equal("<a title=\"5000\">", "<a title=\"old\">".SetMatch("title=\"{val}\"#\"#", "5000"));
+            Assert.Equal("<a title=\"new\">", "<a title=\"old\">".SetMatch("title=\"{val}\"", "new"));
         }
 
         [Theory]
