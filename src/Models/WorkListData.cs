@@ -197,7 +197,7 @@ namespace CashMaker.Models
             else new ImageGenerator1().MakeBg(nick, file);
 
             // A site listed on the info page signs in with its own ID and password.
-            SiteInfoList site = _workSettingViewModel.setinfoViewModel.siteInfoList?.FirstOrDefault(x => x.siteUrl.Replace("https:", "http:") == siteURL);
+            SiteInfoList site = _workSettingViewModel.setinfoViewModel.siteInfoList?.FirstOrDefault(x => x.siteUrl.Replace("https:", "http:") == siteURL.Replace("https:", "http:"));
             string id = site?.id ?? workID, pw = site?.pw ?? workPW;
 
             RepData result;

@@ -512,7 +512,7 @@ namespace CashMaker.ViewModels
                     workData.siteType = _workSettingViewModel.setworkViewModel.siteListItems;
                     workData.siteIndex = "1";
                     workData.workTemplateList = _workSettingViewModel.settemplateViewModel.templates;
-                    workData.siteURL = item.siteUrl.Replace("https", "http");
+                    workData.siteURL = item.siteUrl;
                     workData.articleTitle = string.Empty;
                     workData.workID = string.Empty;
                     workData.workPW = string.Empty;

@@ -395,7 +395,7 @@ namespace CashMaker.ViewModels
                     w._workSettingViewModel = this;
 
                     //처리전 사이트리스트(기입 사이트 리스트)에 없는 정보 관련 Enable 처리
-                    if (setinfoViewModel.siteInfoList.Any(x => x.siteUrl.Replace("https:", "http:") == w.siteURL) == false)
+                    if (setinfoViewModel.siteInfoList.Any(x => x.siteUrl.Replace("https:", "http:") == w.siteURL.Replace("https:", "http:")) == false)
                     {
                         w.EsiteType = true;
                         w.EworkID = true;
