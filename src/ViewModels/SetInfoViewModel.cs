@@ -24,6 +24,7 @@ using CashMaker.Models;
 using CashMaker.Helper;
 using CashMaker.WorkflowApi.Wordpress;
 using System.Threading;
+using System.Web;
 
 namespace CashMaker.ViewModels
 {
@@ -326,6 +327,7 @@ namespace CashMaker.ViewModels
             // Called before the query is built. The query below reads Module_Main.PRODUCTNAME,
             // Product_Price and Pay_key, and the requested month is passed as text.
             bool _reslut = APIHelper.GetPayInfo(month.ToString(), Module_Main.myInfo.m_id, Module_Main.myInfo.m_pw);
+            if (!_reslut) return;
 
             // The return and notification addresses depend on IsCard and tmp. Card with tmp 0 uses
             // productcom and wp.noti; card with tmp 1 uses productcom and domain.noti; account
@@ -356,14 +358,14 @@ namespace CashMaker.ViewModels
             if(tmp == 1)
                 Module_Main.PRODUCTNAME = "도메인 구매 " + month + "개월";
 
-            // Both callback addresses travel as UTF-8 Base64 text inside the query. The other
-            // values are appended directly.
-            string URL = "PRODUCTNAME=" + Module_Main.PRODUCTNAME + "&PRICE=" + Module_Main.Product_Price + "&key=" + Module_Main.Pay_key
-                + "&MONTH=" + month + "&returnUrl=" + Base64Encoding(returnUrl) + "&notiUrl=" + Base64Encoding(notiUrl) + "&ID=" + Module_Main.myInfo.m_id
-                + "&CODE=" + Module_Main.myInfo.m_uniq + "&NAME=" + Module_Main.myInfo.m_name + "&EMAIL=" + Module_Main.myInfo.m_email
-                + "&TEL=" + Module_Main.myInfo.m_hp + "&ZEROEXTEND2=" + APIHelper.className + "&zero_id=partnersaddon";
+            // Both callback addresses travel as UTF-8 Base64 text inside the query. Every value
+            // is URL-encoded, so spaces, & and the Base64 + and / arrive as they are.
+            string URL = "PRODUCTNAME=" + HttpUtility.UrlEncode(Module_Main.PRODUCTNAME) + "&PRICE=" + HttpUtility.UrlEncode(Module_Main.Product_Price) + "&key=" + HttpUtility.UrlEncode(Module_Main.Pay_key)
+                + "&MONTH=" + month + "&returnUrl=" + HttpUtility.UrlEncode(Base64Encoding(returnUrl)) + "&notiUrl=" + HttpUtility.UrlEncode(Base64Encoding(notiUrl)) + "&ID=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_id)
+                + "&CODE=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_uniq) + "&NAME=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_name) + "&EMAIL=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_email)
+                + "&TEL=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_hp) + "&ZEROEXTEND2=" + APIHelper.className + "&zero_id=partnersaddon";
             if(tmp == 1)
-                URL = URL + "&_DOMAIN=" + Domain + "&_WP_DOMAIN=" + WP_SITE.Replace("https://", string.Empty).Replace("http://", string.Empty) + "&_WP_DOMAIN_IDX=" + WPIDX;
+                URL = URL + "&_DOMAIN=" + HttpUtility.UrlEncode(Domain) + "&_WP_DOMAIN=" + HttpUtility.UrlEncode(WP_SITE.Replace("https://", string.Empty).Replace("http://", string.Empty)) + "&_WP_DOMAIN_IDX=" + HttpUtility.UrlEncode(WPIDX);
             
             // The final page differs only by payment mode: card.new for card, account.new
             // otherwise.
@@ -400,16 +402,17 @@ namespace CashMaker.ViewModels
                 // Extension is fixed at six months. The price data is requested with "6", and
                 // MONTH=6 is written into the query.
                 bool _reslut = APIHelper.GetPayInfo("6", Module_Main.myInfo.m_id, Module_Main.myInfo.m_pw);
+                if (!_reslut) return;
 
                 // Card route: it returns to productcom and notifies wp.update.noti, and the page
                 // below is card.new.
                 string returnUrl = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/productcom.siso";
                 string notiUrl = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/wp.update.noti.siso";
 
-                string URL = "PRODUCTNAME=" + Module_Main.PRODUCTNAME + "&PRICE=" + Module_Main.Product_Price + "&key=" + Module_Main.Pay_key
-                    + "&MONTH=6&returnUrl=" + Base64Encoding(returnUrl) + "&notiUrl=" + Base64Encoding(notiUrl) + "&ID=" + Module_Main.myInfo.m_id
-                    + "&CODE=" + Module_Main.myInfo.m_uniq + "&NAME=" + Module_Main.myInfo.m_name + "&EMAIL=" + Module_Main.myInfo.m_email
-                    + "&TEL=" + Module_Main.myInfo.m_hp + "&ZEROEXTEND2=" + APIHelper.className + "&zero_id=partnersaddon&W_IDX=" + data.w_idx;
+                string URL = "PRODUCTNAME=" + HttpUtility.UrlEncode(Module_Main.PRODUCTNAME) + "&PRICE=" + HttpUtility.UrlEncode(Module_Main.Product_Price) + "&key=" + HttpUtility.UrlEncode(Module_Main.Pay_key)
+                    + "&MONTH=6&returnUrl=" + HttpUtility.UrlEncode(Base64Encoding(returnUrl)) + "&notiUrl=" + HttpUtility.UrlEncode(Base64Encoding(notiUrl)) + "&ID=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_id)
+                    + "&CODE=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_uniq) + "&NAME=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_name) + "&EMAIL=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_email)
+                    + "&TEL=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_hp) + "&ZEROEXTEND2=" + APIHelper.className + "&zero_id=partnersaddon&W_IDX=" + HttpUtility.UrlEncode(data.w_idx);
                 string _URL = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/card.new.siso?" + URL;
 
                 System.Diagnostics.Process.Start(_URL);
@@ -437,14 +440,15 @@ namespace CashMaker.ViewModels
                 data = siteInfoList.ToList().Find(x => x.isChecked == true);
 
                 bool _reslut = APIHelper.GetPayInfo("6", Module_Main.myInfo.m_id, Module_Main.myInfo.m_pw);
+                if (!_reslut) return;
 
                 string returnUrl = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/wp.account.productcom.pc.siso";
                 string notiUrl = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/wp.update.account.payment.siso";
 
-                string URL = "PRODUCTNAME=" + Module_Main.PRODUCTNAME + "&PRICE=" + Module_Main.Product_Price + "&key=" + Module_Main.Pay_key
-                    + "&MONTH=6&returnUrl=" + Base64Encoding(returnUrl) + "&notiUrl=" + Base64Encoding(notiUrl) + "&ID=" + Module_Main.myInfo.m_id
-                    + "&CODE=" + Module_Main.myInfo.m_uniq + "&NAME=" + Module_Main.myInfo.m_name + "&EMAIL=" + Module_Main.myInfo.m_email
-                    + "&TEL=" + Module_Main.myInfo.m_hp + "&ZEROEXTEND2=" + APIHelper.className + "&zero_id=partnersaddon&W_IDX=" + data.w_idx;
+                string URL = "PRODUCTNAME=" + HttpUtility.UrlEncode(Module_Main.PRODUCTNAME) + "&PRICE=" + HttpUtility.UrlEncode(Module_Main.Product_Price) + "&key=" + HttpUtility.UrlEncode(Module_Main.Pay_key)
+                    + "&MONTH=6&returnUrl=" + HttpUtility.UrlEncode(Base64Encoding(returnUrl)) + "&notiUrl=" + HttpUtility.UrlEncode(Base64Encoding(notiUrl)) + "&ID=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_id)
+                    + "&CODE=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_uniq) + "&NAME=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_name) + "&EMAIL=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_email)
+                    + "&TEL=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_hp) + "&ZEROEXTEND2=" + APIHelper.className + "&zero_id=partnersaddon&W_IDX=" + HttpUtility.UrlEncode(data.w_idx);
                 string _URL = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/account.new.siso?" + URL;
 
                 System.Diagnostics.Process.Start(_URL);

@@ -3,6 +3,7 @@
  * of the chosen plan, opened in the default browser.
  */
 using System.Collections.Generic;
+using System.Web;
 using System.Windows.Input;
 using CashMaker.Helper;
 using CashMaker.Models;
@@ -74,10 +75,10 @@ namespace CashMaker.ViewModels
 
             string returnUrl = APIHelper.connectMethod + APIHelper.serviceHost + "/payment/productcom.siso";
             string notiUrl = APIHelper.connectMethod + APIHelper.serviceHost + "/payment/noti.siso";
-            string URL = "PRODUCTNAME=" + Module_Main.PRODUCTNAME + "&PRICE=" + Module_Main.Product_Price + "&key=" + Module_Main.Pay_key
-                + "&MONTH=" + selPay.Month + "&returnUrl=" + SetInfoViewModel.Base64Encoding(returnUrl) + "&notiUrl=" + SetInfoViewModel.Base64Encoding(notiUrl)
-                + "&ID=" + Module_Main.myInfo.m_id + "&CODE=" + Module_Main.myInfo.m_uniq + "&NAME=" + Module_Main.myInfo.m_name + "&EMAIL=" + Module_Main.myInfo.m_email
-                + "&TEL=" + Module_Main.myInfo.m_hp + "&ZEROEXTEND2=" + APIHelper.className + "&zero_id=partnersaddon";
+            string URL = "PRODUCTNAME=" + HttpUtility.UrlEncode(Module_Main.PRODUCTNAME) + "&PRICE=" + HttpUtility.UrlEncode(Module_Main.Product_Price) + "&key=" + HttpUtility.UrlEncode(Module_Main.Pay_key)
+                + "&MONTH=" + selPay.Month + "&returnUrl=" + HttpUtility.UrlEncode(SetInfoViewModel.Base64Encoding(returnUrl)) + "&notiUrl=" + HttpUtility.UrlEncode(SetInfoViewModel.Base64Encoding(notiUrl))
+                + "&ID=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_id) + "&CODE=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_uniq) + "&NAME=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_name) + "&EMAIL=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_email)
+                + "&TEL=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_hp) + "&ZEROEXTEND2=" + APIHelper.className + "&zero_id=partnersaddon";
             System.Diagnostics.Process.Start(APIHelper.connectMethod + APIHelper.serviceHost + "/payment/card.new.siso?" + URL);
         }
     }
