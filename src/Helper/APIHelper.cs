@@ -82,7 +82,7 @@ namespace CashMaker.Helper
                 receive.Add("dbControl", "getWpList");
                 receive.Add("pagenum", pagenum.ToString());
 
-                receive.Add("m_id",HttpUtility.UrlEncode("test12".Trim()));
+                receive.Add("m_id",HttpUtility.UrlEncode(Module_Main.myInfo.m_id));
 
                 Dictionary<string, string> headers = new Dictionary<string, string>();
                 headers.Add("Content-Type", "application/x-www-form-urlencoded");
@@ -96,7 +96,7 @@ namespace CashMaker.Helper
                         
                         try
                         {
-                            if (SiteUrl.Equals(string.Empty))
+                            if (SiteUrl.Equals("https://"))
                                 SiteUrl = "사이트 생성 대기중";
 
                             SiteInfoList SiteInfo = new SiteInfoList();
@@ -117,7 +117,7 @@ namespace CashMaker.Helper
                         }
                         catch (Exception ex)
                         {
-                            return null;
+                            continue;
                         }
 
                     }
