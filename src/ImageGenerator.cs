@@ -171,10 +171,11 @@ public class ImageGenerator
                     break;
                 case 1:
                     using (Pen pen = new Pen(brushColor, randomfram[0]))
+                    using (GraphicsPath path = GetRoundedRectangle(new Rectangle(0, 0, ImageSize - 1, ImageSize - 1), radius:30))
                     {
                         // Same edge rectangle as case 0 but with corners bent through a 30-pixel
                         // arc box from GetRoundedRectangle.
-                        g.DrawPath(pen, GetRoundedRectangle(new Rectangle(0, 0, ImageSize - 1, ImageSize - 1), radius:30));
+                        g.DrawPath(pen, path);
                     }
                     break;
                 case 2:

@@ -191,7 +191,7 @@ namespace CashMaker.Models
             string body = MakeBody(intro, OrderBlocks(Template), products.Select(x => ProductHtml(x, api.ShortUrl(x["productUrl"].ToString()))));
 
             string nick = RandomEntry(templatePage.NickList)?.nick ?? string.Empty;
-            // A new file each post: the upload keeps the previous picture open.
+            // A new file each post.
             string file = Path.Combine(Path.GetTempPath(), "thumbnail" + DateTime.Now.Ticks + ".png");
             if (random.Next(2) == 0) new ImageGenerator().MakeBg(nick, file);
             else new ImageGenerator1().MakeBg(nick, file);
