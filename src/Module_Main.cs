@@ -210,10 +210,15 @@ namespace CashMaker
             {
                 Debug.WriteLine(ee.ToString());
 
-                _mainWindow.Dispatcher.Invoke(() =>
+                try
                 {
-                    MessageBox.Show(prompt);
-                });
+                    _mainWindow.Dispatcher.Invoke(() =>
+                    {
+                        MessageBox.Show(prompt);
+                    });
+                }
+                catch
+                { }
             }
         }
 
