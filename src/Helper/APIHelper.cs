@@ -88,11 +88,11 @@ namespace CashMaker.Helper
                 headers.Add("Content-Type", "application/x-www-form-urlencoded");
                 string response = WebController.POST(receive, APIHelper.connectMethod + APIHelper.serviceHost + "/lib/control.siso", null, null, Encoding.UTF8, headers, null, null);
                 JObject jo = JObject.Parse(response);
-                if (((JToken)jo["result"]).ToString().Equals("Y"))
+                if (jo["result"].ToString().Equals("Y"))
                 {
                     foreach (JToken item in jo["data"] as JArray)
                     {
-                        string SiteUrl = "https://" + ((JToken)item["w_wp_site"]).ToString().Trim();
+                        string SiteUrl = "https://" + item["w_wp_site"].ToString().Trim();
                         
                         try
                         {
@@ -101,12 +101,12 @@ namespace CashMaker.Helper
 
                             SiteInfoList SiteInfo = new SiteInfoList();
                             SiteInfo.siteUrl = SiteUrl;
-                            SiteInfo.id = ((JToken)item["w_wp_site_id"]).ToString().Trim();
-                            SiteInfo.pw = ((JToken)item["w_wp_site_pw"]).ToString().Trim();
-                            SiteInfo.w_idx = ((JToken)item["w_idx"]).ToString().Trim();
+                            SiteInfo.id = item["w_wp_site_id"].ToString().Trim();
+                            SiteInfo.pw = item["w_wp_site_pw"].ToString().Trim();
+                            SiteInfo.w_idx = item["w_idx"].ToString().Trim();
                             try
                             {
-                                TimeSpan ts = new TimeSpan(DateTime.Parse(((JToken)item["w_wp_site_edate"]).ToString().Trim()).Ticks - DateTime.Now.Ticks);
+                                TimeSpan ts = new TimeSpan(DateTime.Parse(item["w_wp_site_edate"].ToString().Trim()).Ticks - DateTime.Now.Ticks);
                                 SiteInfo.expireDate = "D-" + ts.Days.ToString();
                             }
                             catch
@@ -151,10 +151,10 @@ namespace CashMaker.Helper
                 JObject jo = JObject.Parse(response);
                 if(jo["ver"]!= null)
                 {
-                    if (Application.ProductVersion != ((JToken)jo["ver"]).ToString() && ((JToken)jo["ver"]).ToString() != string.Empty)
+                    if (Application.ProductVersion != jo["ver"].ToString() && jo["ver"].ToString() != string.Empty)
                     {
                         RD.resultData = "Y";
-                        updatePath = ((JToken)jo["updateFile"]).ToString();
+                        updatePath = jo["updateFile"].ToString();
                     }
                 }
                 if(jo["di_api_key"] != null)
@@ -202,10 +202,10 @@ namespace CashMaker.Helper
                 JObject jo = JObject.Parse(response);
                 if (jo["di_update_ver"] != null)
                 {
-                    if (Application.ProductVersion != ((JToken)jo["di_update_ver"]).ToString() && ((JToken)jo["di_update_ver"]).ToString() != string.Empty)
+                    if (Application.ProductVersion != jo["di_update_ver"].ToString() && jo["di_update_ver"].ToString() != string.Empty)
                     {
                         RD.resultData = "Y";
-                        updatePath = ((JToken)jo["di_file_update"]).ToString();
+                        updatePath = jo["di_file_update"].ToString();
                         Module_Main.UpdateApplication();
                     }
                 }
@@ -229,7 +229,7 @@ namespace CashMaker.Helper
                 JObject jo = JObject.Parse(response);
                 try
                 {
-                    Module_Main.KakaoUrl = ((JToken)jo["url"]).ToString();
+                    Module_Main.KakaoUrl = jo["url"].ToString();
                 }
                 catch (Exception ex)
                 {
@@ -267,7 +267,7 @@ namespace CashMaker.Helper
                 JObject jo = JObject.Parse(response);
                 if(jo["result"] != null)
                 {
-                    if(((JToken)jo["result"]).ToString()== "Y")
+                    if(jo["result"].ToString()== "Y")
                         return true;
                 }
             }
@@ -730,7 +730,7 @@ namespace CashMaker.Helper
                 dic.Add("BCODE", "1");
                 string response = WebController.POST(dic, connectMethod + serviceHost + ControllerPath);
                 JObject jo = JObject.Parse(response);
-                if (((JToken)jo["result"]).ToString().Equals("Y"))
+                if (jo["result"].ToString().Equals("Y"))
                 {
                     foreach (JToken item in jo["data"])
                     {
@@ -785,7 +785,7 @@ namespace CashMaker.Helper
                 dic.Add("BCODE", "14");
                 string response = WebController.POST(dic, connectMethod + serviceHost + ControllerPath);
                 JObject jo = JObject.Parse(response);
-                if (((JToken)jo["result"]).ToString().Equals("Y"))
+                if (jo["result"].ToString().Equals("Y"))
                 {
                     foreach (JToken item in jo["data"])
                     {

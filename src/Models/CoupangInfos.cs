@@ -36,7 +36,7 @@ namespace CashMaker.Models
         /// </summary>
         public void SaveWorker()
         {
-            string iStr = Newtonsoft.Json.JsonConvert.SerializeObject(this).ToString().Trim();
+            string iStr = Newtonsoft.Json.JsonConvert.SerializeObject(this).Trim();
             workSettingViewModel.SaveFile(iStr, "InfoWork.json");
         }
 

@@ -326,7 +326,7 @@ namespace CashMaker.ViewModels
 
             // Called before the query is built. The query below reads Module_Main.PRODUCTNAME,
             // Product_Price and Pay_key, and the requested month is passed as text.
-            bool _reslut = APIHelper.GetPayInfo(month.ToString(), Module_Main.myInfo.m_id, Module_Main.myInfo.m_pw);
+            bool _reslut = APIHelper.GetPayInfo(month, Module_Main.myInfo.m_id, Module_Main.myInfo.m_pw);
             if (!_reslut) return;
 
             // The return and notification addresses depend on IsCard and tmp. Card with tmp 0 uses

@@ -117,7 +117,7 @@ namespace CashMaker.ViewModels
 
             // Notices are fetched off the calling thread, and the thread is kept in
             // Module_Main.noticeThr.
-            Module_Main.noticeThr = new Thread((ThreadStart)(() =>
+            Module_Main.noticeThr = new Thread(() =>
             {
                 RepData repData = APIHelper.GetBoardItemDataList();
                 // The 'as' cast leaves NoticeList null if resultData holds any other type, and the
@@ -129,7 +129,7 @@ namespace CashMaker.ViewModels
                     // Only the first notice's title is passed to the main window.
                     this._mainWindowViewModel.noticeText = this.noticeViewModel.NoticeList[0].b_title;
                 }
-            }));
+            });
 
             // As a background thread it does not keep the process alive if the app exits before
             // the fetch returns.
