@@ -191,11 +191,6 @@ public class ImageGenerator1
                 g.Clear(baseColor);
                 var textColor = GetContrastingColor(baseColor);
 
-                var num = new List<int>() { 0, 1 };
-
-                num.Shuffle();
-
-                int rand = num[0];
                 var borderWidth = new List<int>();
                 Color borderColor = GetRandomColor();
                 for (int i = 15; i < 35; i++)

@@ -27,7 +27,6 @@ namespace CashMaker.Helper
             try
             {
                 string WpPayKey = string.Empty;
-                string tt = string.Empty;
                 string Go_URL = APIHelper.connectMethod + APIHelper.serviceHost + APIHelper.ControllerPath;
                 if (IsWP == true)
                     WpPayKey = "getWpPaymenetKey";
@@ -248,8 +247,6 @@ namespace CashMaker.Helper
         //popup - CheckDomain
         public static bool CheckDomain(string Domain)
         {
-            RepData RD = new RepData();
-            RD.resultData = "N";
             try
             {
                 Dictionary<string, string> dic = new Dictionary<string, string> {
@@ -273,8 +270,6 @@ namespace CashMaker.Helper
             }
             catch (Exception ex)
             {
-                
-                RD.Msg = "관리자에게 문의해주세요.";
                 Module_Main.SaveExceptionMessage(ex.ToString());
             }
             return false;

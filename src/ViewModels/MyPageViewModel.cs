@@ -327,14 +327,9 @@ namespace CashMaker.ViewModels
         }
         public void PostInquiry()
         {
-            bool temp = true;
-            if (temp)
-            {
-                // Shows a confirmation message, then returns to the list view by setting the view
-                // to 0.
-                Module_Main.ShowWin_MessageBox("", "문의글 등록되었습니다.", null, null);
-                isVisibleInquiry = 0;
-            }
+            // Shows a confirmation message, then returns to the list view by setting the view to 0.
+            Module_Main.ShowWin_MessageBox("", "문의글 등록되었습니다.", null, null);
+            isVisibleInquiry = 0;
         }
 
         /// <summary>

@@ -246,7 +246,6 @@ namespace CashMaker.ViewModels
             // value.
             if (apiChannelId != null)
                 _workSettingViewModel.coupangWorker._CoupangApi.ChId = apiChannelId;
-            GetApi _getApi = new GetApi(_workSettingViewModel);
             IsCert1 = true;
             // The flag is set on both this view model and the worker's stored info before saving.
             _workSettingViewModel.coupangWorker._CoupangApi.IsCert = true;
@@ -395,9 +394,8 @@ namespace CashMaker.ViewModels
             }
             else
             {
-                SiteInfoList data = new SiteInfoList();
                 // The extension applies to the single checked row, and its w_idx is sent as W_IDX.
-                data = siteInfoList.ToList().Find(x => x.isChecked == true);
+                SiteInfoList data = siteInfoList.ToList().Find(x => x.isChecked == true);
 
                 // Extension is fixed at six months. The price data is requested with "6", and
                 // MONTH=6 is written into the query.
@@ -436,8 +434,7 @@ namespace CashMaker.ViewModels
             }
             else
             {
-                SiteInfoList data = new SiteInfoList();
-                data = siteInfoList.ToList().Find(x => x.isChecked == true);
+                SiteInfoList data = siteInfoList.ToList().Find(x => x.isChecked == true);
 
                 bool _reslut = APIHelper.GetPayInfo("6", Module_Main.myInfo.m_id, Module_Main.myInfo.m_pw);
                 if (!_reslut) return;
