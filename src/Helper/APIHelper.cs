@@ -500,7 +500,7 @@ namespace CashMaker.Helper
                 Module_Main.myInfo.m_hp = jo["date"]["m_hp"].ToString();
                 Module_Main.myInfo.m_email = jo["date"]["m_email"].ToString();
                 Module_Main.myInfo._m_expire_datetime = jo["date"]["m_expire_datetime"].ToString();
-                GetCnt1();
+                GetCnt();
             }
             catch (Exception ex)
             {
@@ -855,7 +855,7 @@ namespace CashMaker.Helper
             }
             return RD;
         }
-        public static RepData GetCnt1()
+        public static RepData GetCnt()
         {
             RepData RD = new RepData();
             RD.resultData = "N";

@@ -74,7 +74,7 @@ namespace CashMaker.Helper
         /// the response body. A failed try is repeated up to tryCount tries in all; timeouts of -1
         /// wait without limit.
         /// </summary>
-        public static string IMGUploader1(string url, Dictionary<string, string> values, CookieContainer cookies, string referer, Dictionary<string, string> files, int tryCount, int timeout, int readWriteTimeout, bool keepAlive, IWebProxy proxy)
+        public static string IMGUploader(string url, Dictionary<string, string> values, CookieContainer cookies, string referer, Dictionary<string, string> files, int tryCount, int timeout, int readWriteTimeout, bool keepAlive, IWebProxy proxy)
         {
             for (int i = 1; ; i++)
             {

@@ -221,7 +221,7 @@ namespace CashMaker.Models
             if ("Y".Equals(result.resultData))
             {
                 APIHelper.SetCnt(1);
-                APIHelper.GetCnt1();
+                APIHelper.GetCnt();
             }
             return result;
         }

@@ -15,7 +15,7 @@ namespace CashMaker.Utils
 
         private void AssociatedObject_Loaded(object sender, RoutedEventArgs e)
         {
-            ScrollIntoFirstSelectedItem1(sender);
+            ScrollIntoLastItem(sender);
         }
 
         protected override void OnDetaching()
@@ -44,7 +44,7 @@ namespace CashMaker.Utils
                 listView.ScrollIntoView(selectedItems[0]);
         }
 
-        private static void ScrollIntoFirstSelectedItem1(object sender)
+        private static void ScrollIntoLastItem(object sender)
         {
             if (!(sender is ListView listView)) return;
             var ListItems = listView.Items;

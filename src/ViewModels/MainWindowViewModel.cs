@@ -224,7 +224,7 @@ namespace CashMaker.ViewModels
             }
             else
             {
-                setinfoViewModel.BuyBlog("12", setinfoViewModel.IsCard1, 1, DomainKey, sites[0].w_idx, sites[0].siteUrl);
+                setinfoViewModel.BuyBlog("12", setinfoViewModel.IsDomainCard, 1, DomainKey, sites[0].w_idx, sites[0].siteUrl);
             }
         }
 

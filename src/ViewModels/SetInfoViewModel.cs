@@ -112,7 +112,7 @@ namespace CashMaker.ViewModels
         private ICommand _BuyDomainPCommand;
         private ICommand _AddWorkCommand;
         private ICommand _ExtendSelectionURLCommand;
-        private ICommand _ExtendSelectionURL1Command;
+        private ICommand _ExtendSelectionURLAccountCommand;
         private ICommand _IsIPCheckAllCommand;
         private ICommand _IsURLCheckAllCommand;
         private ICommand _RefreshCommand;
@@ -246,7 +246,7 @@ namespace CashMaker.ViewModels
             // value.
             if (apiChannelId != null)
                 _workSettingViewModel.coupangWorker._CoupangApi.ChId = apiChannelId;
-            IsCert1 = true;
+            IsApiCert = true;
             // The flag is set on both this view model and the worker's stored info before saving.
             _workSettingViewModel.coupangWorker._CoupangApi.IsCert = true;
             _workSettingViewModel.coupangWorker.SaveWorker();
@@ -308,18 +308,18 @@ namespace CashMaker.ViewModels
         /// <summary>
         /// 워드프레스 신규 가입 메서드
         /// </summary>
-        public void BuyBlog(string month, bool IsCard = true, int tmp = 0, string Domain = null, string WPIDX = null, string WP_SITE = null)
+        public void BuyBlog(string month, bool IsCard = true, int domainStep = 0, string Domain = null, string WPIDX = null, string WP_SITE = null)
         {
 
-            // A 12-month purchase with tmp 0 does not pay yet. It opens the domain information
-            // popup on the main window view model, clears its DomainKey and records the card or
-            // account choice in IsCard1. BuyDomainCommand and BuyDomainPCommand therefore always
-            // stop here; reaching payment with month "12" needs tmp 1.
-            if (month == "12" && tmp == 0)
+            // A 12-month purchase with domainStep 0 does not pay yet. It opens the domain
+            // information popup on the main window view model, clears its DomainKey and records
+            // the card or account choice in IsDomainCard. BuyDomainCommand and BuyDomainPCommand
+            // therefore always stop here; reaching payment with month "12" needs domainStep 1.
+            if (month == "12" && domainStep == 0)
             {
                 _workSettingViewModel._mainWindowViewModel.isVisibleDomaininfoPopup = true;
                 _workSettingViewModel._mainWindowViewModel.DomainKey = string.Empty;
-                IsCard1 = IsCard;
+                IsDomainCard = IsCard;
                 return;
             }
 
@@ -328,33 +328,34 @@ namespace CashMaker.ViewModels
             bool _reslut = APIHelper.GetPayInfo(month, Module_Main.myInfo.m_id, Module_Main.myInfo.m_pw);
             if (!_reslut) return;
 
-            // The return and notification addresses depend on IsCard and tmp. Card with tmp 0 uses
-            // productcom and wp.noti; card with tmp 1 uses productcom and domain.noti; account
-            // with tmp 0 uses wp.account.productcom.pc and wp.account.payment; account with tmp 1
-            // uses domain.update.account.productcom.pc and domain.account.
+            // The return and notification addresses depend on IsCard and domainStep. Card with
+            // domainStep 0 uses productcom and wp.noti; card with domainStep 1 uses productcom and
+            // domain.noti; account with domainStep 0 uses wp.account.productcom.pc and
+            // wp.account.payment; account with domainStep 1 uses
+            // domain.update.account.productcom.pc and domain.account.
             string returnUrl = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/productcom.siso";
             if (!IsCard)
             {
                 returnUrl = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/wp.account.productcom.pc.siso";
-                if (tmp == 1)
+                if (domainStep == 1)
                     returnUrl = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/domain.update.account.productcom.pc.siso";
             }
             string notiUrl = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/wp.noti.siso";
             // This card-only override runs before the account block, which replaces notiUrl again
             // when IsCard is false.
-            if (IsCard && tmp == 1)
+            if (IsCard && domainStep == 1)
             {
                 notiUrl = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/domain.noti.siso";
             }
             if (!IsCard)
             {
                 notiUrl = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/wp.account.payment.siso";
-                if (tmp == 1)
+                if (domainStep == 1)
                     notiUrl = APIHelper.connectMethod + APIHelper.serviceHost + $"/payment/domain.account.siso";
             }
             // For a domain purchase the product name is overwritten, after GetPayInfo has run, so
             // this value is the one sent. For example, month "12" gives "도메인 구매 12개월".
-            if(tmp == 1)
+            if(domainStep == 1)
                 Module_Main.PRODUCTNAME = "도메인 구매 " + month + "개월";
 
             // Both callback addresses travel as UTF-8 Base64 text inside the query. Every value
@@ -363,7 +364,7 @@ namespace CashMaker.ViewModels
                 + "&MONTH=" + month + "&returnUrl=" + HttpUtility.UrlEncode(Base64Encoding(returnUrl)) + "&notiUrl=" + HttpUtility.UrlEncode(Base64Encoding(notiUrl)) + "&ID=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_id)
                 + "&CODE=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_uniq) + "&NAME=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_name) + "&EMAIL=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_email)
                 + "&TEL=" + HttpUtility.UrlEncode(Module_Main.myInfo.m_hp) + "&ZEROEXTEND2=" + APIHelper.className + "&zero_id=partnersaddon";
-            if(tmp == 1)
+            if(domainStep == 1)
                 URL = URL + "&_DOMAIN=" + HttpUtility.UrlEncode(Domain) + "&_WP_DOMAIN=" + HttpUtility.UrlEncode(WP_SITE.Replace("https://", string.Empty).Replace("http://", string.Empty)) + "&_WP_DOMAIN_IDX=" + HttpUtility.UrlEncode(WPIDX);
             
             // The final page differs only by payment mode: card.new for card, account.new
@@ -422,7 +423,7 @@ namespace CashMaker.ViewModels
         /// route: a wp.account.productcom.pc return, a wp.update.account.payment notification and
         /// the account.new page.
         /// </summary>
-        public void ExtendSelectionURL1()
+        public void ExtendSelectionURLAccount()
         {
             if (siteInfoList.Where(x => x.isChecked == true).Count() == 0)
             {
@@ -814,13 +815,13 @@ namespace CashMaker.ViewModels
             }
         }
 
-        public bool IsCert1
+        public bool IsApiCert
         {
             get { return _IsCert1; }
             set
             {
                 _IsCert1 = value;
-                OnPropertyChanged("IsCert1");
+                OnPropertyChanged("IsApiCert");
             }
         }
         #endregion
@@ -1044,8 +1045,8 @@ namespace CashMaker.ViewModels
             {
                 if (_BuyDomainCommand == null)
                 {
-                    // Month "12" with tmp 0, so BuyBlog only opens the domain popup and stores
-                    // true in IsCard1.
+                    // Month "12" with domainStep 0, so BuyBlog only opens the domain popup and
+                    // stores true in IsDomainCard.
                     _BuyDomainCommand = new RelayCommand(param => this.BuyBlog("12", true));
                 }
                 return _BuyDomainCommand;
@@ -1073,7 +1074,7 @@ namespace CashMaker.ViewModels
                 if (_BuyDomainPCommand == null)
                 {
                     // Month "12" in account mode, so it opens the domain popup and stores false in
-                    // IsCard1.
+                    // IsDomainCard.
                     _BuyDomainPCommand = new RelayCommand(param => this.BuyBlog("12", false));
                 }
                 return _BuyDomainPCommand;
@@ -1105,16 +1106,16 @@ namespace CashMaker.ViewModels
             }
         }
 
-        public ICommand ExtendSelectionURL1Command
+        public ICommand ExtendSelectionURLAccountCommand
         {
             get
             {
-                if (_ExtendSelectionURL1Command == null)
+                if (_ExtendSelectionURLAccountCommand == null)
                 {
-                    // Runs the account extension route in ExtendSelectionURL1.
-                    _ExtendSelectionURL1Command = new RelayCommand(param => this.ExtendSelectionURL1());
+                    // Runs the account extension route in ExtendSelectionURLAccount.
+                    _ExtendSelectionURLAccountCommand = new RelayCommand(param => this.ExtendSelectionURLAccount());
                 }
-                return _ExtendSelectionURL1Command;
+                return _ExtendSelectionURLAccountCommand;
             }
         }
 
@@ -1159,6 +1160,6 @@ namespace CashMaker.ViewModels
         /// <summary>
         /// Plain field written by BuyBlog's 12-month branch. It raises no change notification.
         /// </summary>
-        public bool IsCard1 = true;
+        public bool IsDomainCard = true;
     }
 }

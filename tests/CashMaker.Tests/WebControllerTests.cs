@@ -45,7 +45,7 @@ namespace CashMaker.Tests
                 CookieContainer cookies = new CookieContainer();
                 cookies.Add(new Uri(server.Url), new Cookie("TSSESSION", "s1"));
 
-                string answer = WebController.IMGUploader1(server.Url + "/manage/post/attach.json", null, cookies, null,
+                string answer = WebController.IMGUploader(server.Url + "/manage/post/attach.json", null, cookies, null,
                     new Dictionary<string, string> { { "file", file } }, 1, -1, -1, false, null);
 
                 server.Served();
