@@ -35,15 +35,15 @@ public class ImageGenerator
     /// </summary>
     private Color GetRandomColor()
     {
-        List<int> shuffledNumbersR = new();
+        List<int> channelValues = new();
         int r, g, b;
-        for (int i = 180; i < 255; i++) shuffledNumbersR.Add(i);
-        shuffledNumbersR.Shuffle();
-        r = shuffledNumbersR[0];
-        shuffledNumbersR.Shuffle();
-        g = shuffledNumbersR[0];
-        shuffledNumbersR.Shuffle();
-        b = shuffledNumbersR[0];
+        for (int i = 180; i < 255; i++) channelValues.Add(i);
+        channelValues.Shuffle();
+        r = channelValues[0];
+        channelValues.Shuffle();
+        g = channelValues[0];
+        channelValues.Shuffle();
+        b = channelValues[0];
         // The second and third picks are passed to the green and blue slots in swapped order;
         // since both come from the same range the colour is still light.
         return Color.FromArgb(r, b, g); // 연한 파스텔 색상 반환
@@ -120,11 +120,11 @@ public class ImageGenerator
             // 배경에 그라디언트 효과 적용
             using (LinearGradientBrush brush = new LinearGradientBrush(startPoint, endPoint, startColor, endColor))
             {
-                List<int> shuffledee = new() { 0, 1, 2 };
-                shuffledee.Shuffle();
+                List<int> blendTypes = new() { 0, 1, 2 };
+                blendTypes.Shuffle();
                 // Three variants: a plain two-colour blend, a three-stop blend through a random
                 // middle colour, or TileFlipXY wrapping of the same brush.
-                switch (shuffledee[0])
+                switch (blendTypes[0])
                 {
                     case 0: break;
                     case 1:
@@ -155,13 +155,13 @@ public class ImageGenerator
             // 복사된 배경색과 대비되는 색상 계산
             Color brushColor = GetContrastingColor((startColor.R + endColor.R) / 2, (startColor.G + endColor.G) / 2, (startColor.B + endColor.B) / 2); // 배경색과 대비되는 색상
             // Frame widths of 15 to 19 pixels, one of which is taken after Shuffle.
-            List<int> randomfram = new();
-            for (int i = 15; i < 20; i++) randomfram.Add(i);
-            randomfram.Shuffle();
+            List<int> frameWidths = new();
+            for (int i = 15; i < 20; i++) frameWidths.Add(i);
+            frameWidths.Shuffle();
             switch (randomNum)
             {
                 case 0:
-                    using (Pen pen = new Pen(brushColor, randomfram[0]))
+                    using (Pen pen = new Pen(brushColor, frameWidths[0]))
                     {
                         // The pen is centred on the path, so roughly half of the stroke at the 0
                         // and 299 edges falls outside the bitmap and is clipped, leaving a frame
@@ -170,7 +170,7 @@ public class ImageGenerator
                     }
                     break;
                 case 1:
-                    using (Pen pen = new Pen(brushColor, randomfram[0]))
+                    using (Pen pen = new Pen(brushColor, frameWidths[0]))
                     using (GraphicsPath path = GetRoundedRectangle(new Rectangle(0, 0, ImageSize - 1, ImageSize - 1), radius:30))
                     {
                         // Same edge rectangle as case 0 but with corners bent through a 30-pixel
@@ -179,15 +179,15 @@ public class ImageGenerator
                     }
                     break;
                 case 2:
-                    using (Pen pen = new Pen(brushColor, randomfram[0]))
+                    using (Pen pen = new Pen(brushColor, frameWidths[0]))
                     {
                         pen.DashStyle = DashStyle.Dash; // 파선 스타일
                         g.DrawRectangle(pen, 0, 0, ImageSize - 1, ImageSize - 1);
                     }
                     break;
                 case 3:
-                    using (Pen pen = new Pen(brushColor, randomfram[0]))
-                    using (Pen innerPen = new Pen(GetRandomColor(), randomfram[0]))
+                    using (Pen pen = new Pen(brushColor, frameWidths[0]))
+                    using (Pen innerPen = new Pen(GetRandomColor(), frameWidths[0]))
                     {
                         g.DrawRectangle(pen, 0, 0, ImageSize - 1, ImageSize - 1);
                         // Inner frame inset 10 pixels on every side: it starts at 10 and is
@@ -245,10 +245,10 @@ public class ImageGenerator
             g.Clear(bgColor);
 
             Color brushColor = GetContrastingColor(bgColor);
-            List<int> randomsd = new() { 0, 1, 2, 3 };
-            randomsd.Shuffle();
+            List<int> patternTypes = new() { 0, 1, 2, 3 };
+            patternTypes.Shuffle();
 
-            int patternType = randomsd[0];
+            int patternType = patternTypes[0];
             List<int> randomInt = new();
             // Border heights of 15 to 34 pixels; the helpers below use this as band thickness or
             // pen width.
@@ -442,13 +442,13 @@ public class ImageGenerator
             g.Clear(bgColor);
             Color brushColor = GetContrastingColor(bgColor); // 배경색과 대비되는 색상
 
-            List<int> randomSe = new() { 0, 1, 2, 3, 4, 5 };
-            randomSe.Shuffle();
+            List<int> patternTypes = new() { 0, 1, 2, 3, 4, 5 };
+            patternTypes.Shuffle();
             List<int> randomInt = new();
             // Corner sizes of 20 to 49 pixels, shared by all four corners of the chosen ornament.
             for(int i = 20; i < 50; i++) randomInt.Add(i);
             randomInt.Shuffle();
-            int patternType = randomSe[0];
+            int patternType = patternTypes[0];
             switch (patternType)
             {
                 case 0: // 곡선 모서리
@@ -675,9 +675,9 @@ public class ImageGenerator
             g.Clear(bgColor);
             Color brushColor = GetContrastingColor(bgColor); // 배경색과 대비되는 색상
 
-            List<int> randomIn = new() { 0, 1 };
-            randomIn.Shuffle();
-            int patternType = randomIn[0];
+            List<int> patternTypes = new() { 0, 1 };
+            patternTypes.Shuffle();
+            int patternType = patternTypes[0];
             List<int> randomInt = new();
             // Bar heights of 15 to 34 pixels.
             for (int i = 15; i < 35; i++) randomInt.Add(i);
@@ -915,9 +915,9 @@ public class ImageGenerator
             Color bgColor = GetRandomPastelColor();
             g.Clear(bgColor);
 
-            List<int> randomSe = new() { 0, 1, 2, 3 };
-            randomSe.Shuffle();
-            int patternType = randomSe[0];
+            List<int> patternTypes = new() { 0, 1, 2, 3 };
+            patternTypes.Shuffle();
+            int patternType = patternTypes[0];
             
             // Alpha 100 of 255 lets the background show through the grid lines.
             Color gridColor = Color.FromArgb(100, 255, 255, 255); // 반투명 흰색
@@ -1136,15 +1136,15 @@ public class ImageGenerator
     /// </summary>
     private Color GetRandomPastelColor()
     {
-        List<int> shuffledNumbersR = new();
+        List<int> channelValues = new();
         int r, g, b;
-        for (int i = 180; i < 255; i++) shuffledNumbersR.Add(i);
-        shuffledNumbersR.Shuffle();
-        r = shuffledNumbersR[0];
-        shuffledNumbersR.Shuffle();
-        g = shuffledNumbersR[0];
-        shuffledNumbersR.Shuffle();
-        b = shuffledNumbersR[0];
+        for (int i = 180; i < 255; i++) channelValues.Add(i);
+        channelValues.Shuffle();
+        r = channelValues[0];
+        channelValues.Shuffle();
+        g = channelValues[0];
+        channelValues.Shuffle();
+        b = channelValues[0];
         return Color.FromArgb(255, r, b, g); // 연한 파스텔 색상 반환
     }
 

@@ -33,33 +33,33 @@ public class ImageGenerator1
 
         private Color GetRandomColor()
         {
-            var red = new List<int>();
+            var values = new List<int>();
             for (int i = 180; i < 255; i++)
             {
-                red.Add(i);
+                values.Add(i);
             }
-            red.Shuffle();
-            int r = red[0];
-            red.Shuffle();
-            int b = red[0];
-            red.Shuffle();
-            int g = red[0];
+            values.Shuffle();
+            int r = values[0];
+            values.Shuffle();
+            int b = values[0];
+            values.Shuffle();
+            int g = values[0];
 
             return Color.FromArgb(255, r, g, b);
         }
-        private Color GetRandomColor1()
+        private Color GetRandomDarkColor()
         {
-            var red = new List<int>();
+            var values = new List<int>();
             for (int i = 0; i < 180; i++)
             {
-                red.Add(i);
+                values.Add(i);
             }
-            red.Shuffle();
-            int r = red[0];
-            red.Shuffle();
-            int b = red[0];
-            red.Shuffle();
-            int g = red[0];
+            values.Shuffle();
+            int r = values[0];
+            values.Shuffle();
+            int b = values[0];
+            values.Shuffle();
+            int g = values[0];
             return Color.FromArgb(r, g, b);
         }
 
@@ -151,7 +151,7 @@ public class ImageGenerator1
             using (Graphics g = Graphics.FromImage(bitmap))
             {
                 // 배경색
-                var baseColor = GetRandomColor1();
+                var baseColor = GetRandomDarkColor();
                
                 g.Clear(baseColor);
 

@@ -25,11 +25,11 @@ namespace CashMaker.ViewModels
         /// <summary>
         /// Page model passed in by the constructor.
         /// </summary>
-        private WorkSettingViewModel MainWindowModel;
+        private WorkSettingViewModel _workSettingViewModel;
 
-        public NoticeViewModel(WorkSettingViewModel mainWindowModel)
+        public NoticeViewModel(WorkSettingViewModel workSettingViewModel)
         {
-            MainWindowModel = mainWindowModel;
+            _workSettingViewModel = workSettingViewModel;
         }
 
         /// <summary>
