@@ -81,7 +81,7 @@ namespace CashMaker.ViewModels
         /// <summary>
         /// Set to true by APIApply once both API keys are present.
         /// </summary>
-        private bool _IsCert1 = false;
+        private bool _IsApiCert = false;
 
 
         /// <summary>
@@ -817,10 +817,10 @@ namespace CashMaker.ViewModels
 
         public bool IsApiCert
         {
-            get { return _IsCert1; }
+            get { return _IsApiCert; }
             set
             {
-                _IsCert1 = value;
+                _IsApiCert = value;
                 OnPropertyChanged("IsApiCert");
             }
         }
