@@ -894,7 +894,7 @@ namespace CashMaker.Helper
         {
             //getPopImg
             string Url = "";
-            Dictionary<string, string> PostDate = new Dictionary<string, string>() {
+            Dictionary<string, string> PostData = new Dictionary<string, string>() {
                         { "dbControl" , "getPopImg" },
                         { "_APP_MEM_IDX" ,Module_Main.myInfo.m_uniq},
                         { "m_lite_is" , "N"},
@@ -907,7 +907,7 @@ namespace CashMaker.Helper
                     };
             try
             {
-                string response = WebController.POST(PostDate, connectMethod + serviceHost + "/lib/control.siso");
+                string response = WebController.POST(PostData, connectMethod + serviceHost + "/lib/control.siso");
                 JObject jo = JObject.Parse(response);
                 Url = connectMethod+ serviceHost + jo["img"].ToString();
             }
